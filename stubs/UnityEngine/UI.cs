@@ -31,7 +31,6 @@ namespace UnityEngine.SceneManagement
         public static void LoadScene(string sceneName, LoadSceneMode mode)
         {
             Engine.scene.RemoveAll(o => !o.kept);
-            Engine.routines.RemoveAll(r => !Engine.scene.Contains(r.owner.gameObject));
             builders[sceneName]();
         }
     }
