@@ -15,8 +15,7 @@ public class Enemy : MonoBehaviour
     {
         // Moves down 0.1 units per physics step and removes itself once below y = -7, past the
         // bottom of the play area.
-        Transform transform = this.transform;
-        pos = transform.position;
+        pos = this.transform.position;
         if (pos.y < -7)
         {
             DESTOROY();

@@ -13,8 +13,7 @@ public class Runner : MonoBehaviour
     void Update()
     {
         // Runs upward 0.2 units per physics step and removes itself once above y = 7.
-        Transform transform = this.transform;
-        pos = transform.position;
+        pos = this.transform.position;
         if (pos.y > 7)
         {
             DESTOROY();
