@@ -24,7 +24,7 @@ public class spone_runner : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        interval = Random.Range(20f, 40.0f);
+        interval = Random.Range(minTime, maxTime);
     }
 
     // Update is called once per frame
