@@ -19,7 +19,7 @@ public class KOSENBOY : MonoBehaviour
     private float power_WO2;
     private float power_RU;
 
-    private int num;
+    private int direction_RU;
     private float OverAngle = 90;
     // Start is called before the first frame update
     void Start()
@@ -109,17 +109,18 @@ public class KOSENBOY : MonoBehaviour
         }
         if (scriptrun.pop_runner == true)
         {
-            // pop_rand is only 1 or 2; num keeps its previous value otherwise, and starts at 0.
+            // pop_rand is only 1 or 2; direction_RU keeps its previous value otherwise, and
+            // starts at 0.
             switch (scriptrun.pop_rand)
             {
                 case 1:
-                    num = 1;
+                    direction_RU = 1;
                     break;
                 case 2:
-                    num = -1;
+                    direction_RU = -1;
                     break;
             }
-            transformOK.Rotate(0,0,num*power_RU);
+            transformOK.Rotate(0,0,direction_RU*power_RU);
             // The runner push weakens each step: 1.9 drops to about 0.4 over the 1.5 s it is
             // active.
             power_RU -= 0.02f;

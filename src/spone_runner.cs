@@ -19,7 +19,7 @@ public class spone_runner : MonoBehaviour
     public bool pop_runner;
     private float pop_interval;
     private bool one_pop;
-    private string str;
+    private string side;
     private bool pop;
     // Start is called before the first frame update
     void Start()
@@ -41,11 +41,11 @@ public class spone_runner : MonoBehaviour
             {
                 case 1:
                     pos1 = new Vector3(-5f, -7f, 0);
-                    str = "左";
+                    side = "左";
                     break;
                 case 2:
                     pos1 = new Vector3(5f, -7f, 0);
-                    str = "右";
+                    side = "右";
                     break; 
             }
             pop = true;
@@ -71,12 +71,12 @@ public class spone_runner : MonoBehaviour
         return Random.Range(minTime, maxTime);
     }
     /// <summary>
-    /// The warning shows for 2 s before the runner appears; str marks the side with "左" or "右".
+    /// The warning shows for 2 s before the runner appears; side is "左" or "右".
     /// one_pop keeps a second coroutine from spawning a duplicate.
     /// </summary>
     IEnumerator pop_anaunce()
     {
-        text_anaunce.text = str + " ▲RUNNER 注意!!▲";
+        text_anaunce.text = side + " ▲RUNNER 注意!!▲";
         text_anaunce.enabled = true;
         yield return new WaitForSeconds(2.0f);
         if (one_pop == false)
